@@ -22,7 +22,7 @@ namespace rnxupdater
             if (File.Exists(cwd + "latest.zip"))
                 File.Delete(cwd + "latest.zip");
             var wc = new WebClient();
-            wc.DownloadFile("https://updates.example/rnxupddata/master/latest.zip", cwd + "latest.zip");
+            wc.DownloadFile(args.Length > 0 ? args[0] : "https://updates.example/rnxupddata/master/latest.zip", cwd + "latest.zip");
             Console.WriteLine("Removing old RussellNX...");
             try
             {
